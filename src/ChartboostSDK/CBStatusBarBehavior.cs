@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace ChartboostSDK {
+
+	public enum CBStatusBarBehavior {
+		Ignore,
+		RespectButtons,
+		Respect
+	}
+}

@@ -1,0 +1,9 @@
+public struct JCarPoint
+{
+	public UnityEngine.Vector3 pos;
+	public UnityEngine.Quaternion rot;
+	public UnityEngine.Vector3 vel;
+	public float accel;
+	public float steer;
+	public int gear;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public enum MyEffectType
+{
+	type1,
+	type2
+}
