@@ -149,6 +149,8 @@ public class JControlledCar: JCar
 		string interimstring = levelname.Substring(5);
 		currentlevel = int.Parse(interimstring);
 		showArr = GameObject.Find("arw01ToBeHide");
+		showArr2 = GameObject.Find("arw02ToBeHide");
+		showArr3 = GameObject.Find("arw03ToBeHide");
 		MyLights = GameObject.Find ("TruckLights");
 		// Truck lights are on only for levels 3 and 4.
 		if (currentlevel == 3 || currentlevel == 4) {

@@ -4,7 +4,7 @@ public class OBMENOInApps : MonoBehaviour
 {
 
 	// The SKU of the product, as set in the Developer Console
-	public string[] allSkus;
+	public string[] allSkus = {"NO_ADS_SKU_PLACEHOLDER", "ALL_LEVELS_SKU_PLACEHOLDER", "ALL_TRUCKS_SKU_PLACEHOLDER"};
 
 	public string key;
 
@@ -26,7 +26,7 @@ public class OBMENOInApps : MonoBehaviour
 	}
 
 	void Start(){
-
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucessEvent;
 	}
 
 	public void purchaseSucessEvent(GooglePurchase purchase){

@@ -63,6 +63,8 @@ public class Store : MonoBehaviour {
 
 	void Start () {
 		string OBMENOPublicKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
 		background= GameObject.Find("BG").guiTexture;
 		// Stretches the background to cover the whole screen.
 		background.pixelInset= new Rect(0,0,Screen.width,Screen.height) ;
@@ -219,7 +221,8 @@ public class Store : MonoBehaviour {
 	}
 
 	void OnDisable(){
-		
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
 	}
 
 	void xfun(float buttonwidth, float buttonheight){

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Prime31;
 
 public class levelfail : MonoBehaviour
 {

@@ -244,7 +244,7 @@ public class newGameWinScript : MonoBehaviour {
 		iTween.MoveTo(Facebook.gameObject,iTween.Hash("y", 0.19,"time",.4,"delay",1.7,"volume",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(HomeBtn.gameObject,iTween.Hash("x", .322, "y", 0.06,"time",.4,"delay",1.9,"volume",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(replayBtn.gameObject,iTween.Hash("y", 0.056,"time",.4,"delay",2,"volume",1,"easetype", "easeOutQuint"));
-		iTween.MoveTo(moreGames.gameObject,iTween.Hash("x", 0.635, "y", 0.06,"time",.4,"delay",2.1,"volume",1,"easetype", "easeOutQuint","onComplete"));
+		iTween.MoveTo(moreGames.gameObject,iTween.Hash("x", 0.635, "y", 0.06,"time",.4,"delay",2.1,"volume",1,"easetype", "easeOutQuint"));
 		
 
 
@@ -321,14 +321,14 @@ public class newGameWinScript : MonoBehaviour {
 		// Abs makes a negative count score the same as its positive value.
 		_totalSecs = Mathf.Abs (JControlledCar.timeseconds);
 
-		// Under 90 s gives 5000, and strictly between 90 and 180 s gives 3000. Everything else,
-		// including exactly 90 s, exactly 180 s and longer, gives 1000.
+		// Under 90 s gives 5000, and from 90 s up to but not including 180 s gives 3000.
+		// Everything else, exactly 180 s and longer, gives 1000.
 		if (_totalSecs < 90) 
 		{
 			draw3Stars = true;
 			levelscore = 5000;
 		}
-		else if (_totalSecs > 90 && _totalSecs < 180)
+		else if (_totalSecs >= 90 && _totalSecs < 180)
 		{
 						draw2Stars = true;
 						levelscore = 3000;

@@ -292,7 +292,7 @@ public class newLevelComplete : MonoBehaviour {
 			levelscore = 5000;
 			
 		}
-		else if(_totalSecs>90 && _totalSecs<180)
+		else if(_totalSecs>=90 && _totalSecs<180)
 		{
 			draw2Stars = true;
 			levelscore = 3000;

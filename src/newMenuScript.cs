@@ -72,7 +72,7 @@ public class newMenuScript : MonoBehaviour
         }
         // These static flags outlive scene loads, so they are reset on every return to the menu.
         JControlledCar.started = false;
-        Levelcomplete.cameFromLevelCompeter = false;
+        newLevelComplete.cameFromLevelCompeter = false;
         // Each named object must exist in the scene. Find returns null otherwise, and reading
         // guiTexture on null throws.
         BOTTOM_BG = GameObject.Find("BOTTOM_BG").guiTexture;

@@ -32,18 +32,18 @@ public class newTryagainPage : MonoBehaviour
         // buttons.
         newTryagainblurBoard.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         newTryagainBtn = GameObject.Find("newTryagainBtn").guiTexture;
-        newTryagainBtn.pixelInset = GUIController.scaledRect(0, 0, newTryagainBtn.gameObject.guiTexture.pixelInset.width, newTryagainBtn.gameObject.guiTexture.pixelInset.height);
+        newTryagainBtn.pixelInset = ScaleController.scaledRect(0, 0, newTryagainBtn.gameObject.guiTexture.pixelInset.width, newTryagainBtn.gameObject.guiTexture.pixelInset.height);
         newTryagainHomeBtn = GameObject.Find("newTryagainHomeBtn").guiTexture;
-        newTryagainHomeBtn.pixelInset = GUIController.scaledRect(0, 0, newTryagainHomeBtn.gameObject.guiTexture.pixelInset.width, newTryagainHomeBtn.gameObject.guiTexture.pixelInset.height);
+        newTryagainHomeBtn.pixelInset = ScaleController.scaledRect(0, 0, newTryagainHomeBtn.gameObject.guiTexture.pixelInset.width, newTryagainHomeBtn.gameObject.guiTexture.pixelInset.height);
 
         newTryagainMGamesBtn = GameObject.Find("newTryagainMGamesBtn").guiTexture;
-        newTryagainMGamesBtn.pixelInset = GUIController.scaledRect(0, 0, newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.width, newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.height);
+        newTryagainMGamesBtn.pixelInset = ScaleController.scaledRect(0, 0, newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.width, newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.height);
         
         newTryagainAgainBoard = GameObject.Find("newTryagainAgainBoard").guiTexture;
-        newTryagainAgainBoard.pixelInset = GUIController.scaledRect(0, 0, newTryagainAgainBoard.gameObject.guiTexture.pixelInset.width, newTryagainAgainBoard.gameObject.guiTexture.pixelInset.height);
+        newTryagainAgainBoard.pixelInset = ScaleController.scaledRect(0, 0, newTryagainAgainBoard.gameObject.guiTexture.pixelInset.width, newTryagainAgainBoard.gameObject.guiTexture.pixelInset.height);
 
         CAR_CRASHED = GameObject.Find("CAR_CRASHED").guiTexture;
-        CAR_CRASHED.pixelInset = GUIController.scaledRect(0, 0, CAR_CRASHED.gameObject.guiTexture.pixelInset.width, CAR_CRASHED.gameObject.guiTexture.pixelInset.height);
+        CAR_CRASHED.pixelInset = ScaleController.scaledRect(0, 0, CAR_CRASHED.gameObject.guiTexture.pixelInset.width, CAR_CRASHED.gameObject.guiTexture.pixelInset.height);
 
     }
 
@@ -60,7 +60,7 @@ public class newTryagainPage : MonoBehaviour
 
     void OnGUI()
     {
-        ScaleController.setGUIScale();
+        Loading.setGUIScale();
         // A lower GUI depth draws on top, so this label appears above GUI with depth 0 or higher.
         GUI.depth = -1;
         if (JControlledCar.isRequestToChangeTruck)

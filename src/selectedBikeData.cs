@@ -147,9 +147,9 @@ public class selectedBikeData : MonoBehaviour
     }
     void goToOtherLevel()
     {
-        if (Levelcomplete.cameFromLevelCompeter)
+        if (newLevelComplete.cameFromLevelCompeter)
         {
-            Application.LoadLevel("LEVEL" + Levelcomplete.nextlevel);
+            Application.LoadLevel("LEVEL" + newLevelComplete.nextlevel);
             cameFromLevelCompeter = false;
         }
         else

@@ -112,8 +112,8 @@ public class tryagainScreen : MonoBehaviour
             // This reloads the scene recorded in Start, restarting the same level.
             Application.LoadLevel(levelName);
             Time.timeScale = 1;
-            // Volume follows mute.mute1: 0 when it is set, 1 otherwise.
-            if (!mute.mute1)
+            // Volume follows LevelController.isPause: 0 when it is set, 1 otherwise.
+            if (!LevelController.isPause)
             {
                 AudioListener.volume = 1;
             }
@@ -132,7 +132,7 @@ public class tryagainScreen : MonoBehaviour
 
             Application.LoadLevel("Menu");
 
-            if (!mute.mute1)
+            if (!LevelController.isPause)
             {
                 AudioListener.volume = 1;
             }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-public class LoadingHandler : MonoBehaviour
+public class Loading : MonoBehaviour
 {
 	public GUITexture LoadingBG;
 	private float progress = 0.0f;
@@ -11,7 +11,7 @@ public class LoadingHandler : MonoBehaviour
 	public Texture[] LoadingBar;
 	
 	public static int levelnumber;
-	public static string levelname;
+	public static string levelName;
 	private int proStatus;
 	public float x, y;
 	private static Vector3 Vec3;
