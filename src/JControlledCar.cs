@@ -88,6 +88,11 @@ public class JControlledCar: JCar
 		mee = this;
 		isTryagainShowing = false;
 		camview = 1;
+		levelname = Application.loadedLevelName;
+		// Drops the first five characters of the scene name. The rest must parse as an integer, or
+		// int.Parse throws.
+		string interimstring = levelname.Substring(5);
+		currentlevel = int.Parse(interimstring);
 		pausesymbol = GameObject.Find ("pause").guiTexture;
 		pausesymbol.pixelInset = ScaleController.scaledRect (0, 0, pausesymbol.gameObject.guiTexture.pixelInset.width , pausesymbol.gameObject.guiTexture.pixelInset.height);
 		cameraAnimation = GameObject.Find ("cameraAnimation");
@@ -143,11 +148,6 @@ public class JControlledCar: JCar
 		ispark = false;
 		disableLoadDrag = false;
 		
-		levelname = Application.loadedLevelName;
-		// Drops the first five characters of the scene name. The rest must parse as an integer, or
-		// int.Parse throws.
-		string interimstring = levelname.Substring(5);
-		currentlevel = int.Parse(interimstring);
 		showArr = GameObject.Find("arw01ToBeHide");
 		showArr2 = GameObject.Find("arw02ToBeHide");
 		showArr3 = GameObject.Find("arw03ToBeHide");
