@@ -191,6 +191,9 @@ public static class Scenes
 		Solid("coin", new Vector3(0, 0, 20), Vector3.one, true).AddComponent<CollectCoins>();
 		Solid("parkedCar", new Vector3(10, 0, 20), new Vector3(2, 1, 4), false).tag = "ParkingCar";
 		Solid("Destination", new Vector3(0, 0, 200), new Vector3(10, 4, 2), false);
+		// The arrows that trigger7 to trigger9 show.
+		for (int i = 1; i <= 3; i++)
+			Engine.Placeholder("arw0" + i + "ToBeHide").SetActive(false);
 	}
 
 	static GameObject[] Effects(string name)

@@ -287,6 +287,7 @@ public class newMenuScript : MonoBehaviour
         }
         if (BTN_STORE.GetScreenRect().Contains(mPosition))
         {
+            currentPage = "NewMenu";
             SetToActiveButton(BTN_STORE.gameObject, "Store", 0);
         }
         if (Rateus.GetScreenRect().Contains(mPosition))

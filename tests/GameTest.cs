@@ -31,6 +31,14 @@ public abstract class GameTest : IDisposable
 		player.Start();
 	}
 
+	// Quits and starts the game again on the same PlayerPrefs file.
+	protected void Restart()
+	{
+		Assert.Empty(Engine.errors);
+		Engine.Reset(prefs);
+		Start();
+	}
+
 	protected void Type(params string[] commands)
 	{
 		foreach (string command in commands)
