@@ -240,6 +240,15 @@ public class newGameWinScript : MonoBehaviour {
 		
 		iTween.FadeTo(levelUpText.gameObject, iTween.Hash("alpha", 1,"time", .3,"delay",.1,"easetype","easeOutQuint"));
 		iTween.ScaleTo(levelUpText.gameObject,iTween.Hash("x", 0, "y", 0,"time",.2,"delay",.1,"volume", 2,"easetype", "easeOutQuint"));
+		// Each star of the rating fades and scales in after the one before, and shows its effect
+		// (showEffect) when it lands.
+		GUITexture[] starTextures = { star1, star2, star3 };
+		int starCount = draw3Stars ? 3 : draw2Stars ? 2 : 1;
+		for (int i = 0; i < starCount; i++)
+		{
+			iTween.FadeTo(starTextures[i].gameObject, iTween.Hash("alpha", 1, "time", .3, "delay", .6 + .5 * i, "easetype", "easeOutElastic"));
+			iTween.ScaleTo(starTextures[i].gameObject, iTween.Hash("x", 0, "y", 0, "time", .2, "delay", .6 + .5 * i, "easetype", "easeOutElastic", "onComplete", "showEffect", "onCompleteTarget", gameObject));
+		}
 		// Delays of 1.7, 1.9, 2.0 and 2.1 s bring the buttons in one after another.
 		iTween.MoveTo(Facebook.gameObject,iTween.Hash("y", 0.19,"time",.4,"delay",1.7,"volume",1,"easetype", "easeOutQuint"));
 		iTween.MoveTo(HomeBtn.gameObject,iTween.Hash("x", .322, "y", 0.06,"time",.4,"delay",1.9,"volume",1,"easetype", "easeOutQuint"));
