@@ -42,7 +42,7 @@ public class PauseController : MonoBehaviour
 				JControlledCar.mee.pausebg.SetActive(false);
 				SharedInstance.IsPauseDisbled();
 				Time.timeScale = 1f;
-				if(AudioListener.volume != 0)
+				if(!LevelController.isPause)
 					AudioListener.volume = 1f;
 			}
 		}	
