@@ -8,6 +8,7 @@ public class DrivingTests : GameTest
 	static void FreshStatics()
 	{
 		JControlledCar.started = false;
+		JControlledCar.currentlevel = 0;
 		newsmoothfollow.helpIndex = 0;
 		LevelController.isPause = false;
 	}
@@ -40,7 +41,6 @@ public class DrivingTests : GameTest
 	public void PlayingDrivesTheTruck()
 	{
 		FreshStatics();
-		JControlledCar.currentlevel = 2;
 		Start();
 		TutorialDone();
 		Type("load Level2", "wait 3");
@@ -98,7 +98,6 @@ public class DrivingTests : GameTest
 		Start();
 		foreach (int level in new[] { 2, 3, 4, 5 })
 		{
-			JControlledCar.currentlevel = level;
 			Type("load Level" + level);
 			Assert.Equal(level == 3 || level == 4, Shown("TruckLights"));
 		}
@@ -109,8 +108,7 @@ public class DrivingTests : GameTest
 	{
 		FreshStatics();
 		Start();
-		EnterLevel1();
-		Type("wait 3");
+		Type("load Level1", "wait 3");
 		Assert.Equal(new[] { "Help01" }, HelpShown());
 		Assert.False(Shown("start"));
 
@@ -156,7 +154,6 @@ public class DrivingTests : GameTest
 	public void DriveKeyCyclesWhichWheelsGetTorque()
 	{
 		FreshStatics();
-		JControlledCar.currentlevel = 2;
 		Start();
 		TutorialDone();
 		Type("load Level2", "wait 3", "tap start", "hold accelerator", "wait 0.1");
@@ -176,7 +173,6 @@ public class DrivingTests : GameTest
 	public void PauseWaitsForStartAndResumeBringsSoundBack()
 	{
 		FreshStatics();
-		JControlledCar.currentlevel = 2;
 		Start();
 		TutorialDone();
 		// Before the start press neither the pause button nor Escape pauses.

@@ -4,12 +4,10 @@ using Xunit;
 // The gauges and the ghost on the level's truck (GAPS §8 jobs 13 and 14).
 public class GaugeTests : GameTest
 {
-	// Level 2 up to its start press, as after the level-1 tutorial; the level screen would have
-	// set currentlevel.
+	// Level 2 up to its start press, as after the level-1 tutorial.
 	void StartLevel2()
 	{
 		PlayerPrefs.SetInt("tutorialIndex", 1);
-		JControlledCar.currentlevel = 2;
 		Type("load Level2", "wait 3", "tap start");
 	}
 
@@ -24,7 +22,6 @@ public class GaugeTests : GameTest
 	public void NeedlesAndOdometerSettleOnTheTruck()
 	{
 		PlayerPrefs.SetInt("tutorialIndex", 1);
-		JControlledCar.currentlevel = 2;
 		Type("load Level2");
 		JControlledCar car = JControlledCar.mee;
 		foreach (WheelData wd in car.wheels)

@@ -65,8 +65,6 @@ public class MenuTests : GameTest
 	[Fact]
 	public void MusicPlaysOnTheMenuOnlyAndOneCopySurvives()
 	{
-		// The level reads the level number that the level screen leaves; a fresh start has none.
-		JControlledCar.currentlevel = 1;
 		Start();
 		Type("wait 1");
 		BGSoundController music = Find<BGSoundController>();

@@ -118,8 +118,6 @@ public class SelectionTests : GameTest
 		Assert.Equal("newSelectLevel", Scene);
 	}
 
-	// Fault: the level screen's Store visit is remembered (newMenuScript.currentPage), so the
-	// menu's Store later goes home to the level screen.
 	[Fact]
 	public void UnlockAllAsksBillingForAllLevels()
 	{

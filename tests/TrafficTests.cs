@@ -4,12 +4,10 @@ using Xunit;
 // Traffic, pickups and crashes on a level (GAPS §8 jobs 9 and 10).
 public class TrafficTests : GameTest
 {
-	// Level 2 up to its start press, as after the level-1 tutorial; the level screen would have
-	// set currentlevel.
+	// Level 2 up to its start press, as after the level-1 tutorial.
 	void StartLevel2()
 	{
 		PlayerPrefs.SetInt("tutorialIndex", 1);
-		JControlledCar.currentlevel = 2;
 		Type("load Level2", "wait 3", "tap start");
 	}
 
@@ -26,7 +24,6 @@ public class TrafficTests : GameTest
 	[Fact]
 	public void TriggerStartsItsCarAndArrowsShow()
 	{
-		JControlledCar.currentlevel = 2;
 		Type("load Level2", "wait 3");
 		Assert.False(Shown("arw01ToBeHide"));
 
@@ -52,7 +49,6 @@ public class TrafficTests : GameTest
 	{
 		// The menu sets the static newMenuScript.TotalCoins from the fresh install's 100.
 		Start();
-		JControlledCar.currentlevel = 2;
 		Type("load Level2", "wait 3", "enter coin");
 		Assert.InRange(PlayerPrefs.GetInt("TotalCoins"), 101, 119);
 		Assert.Equal(PlayerPrefs.GetInt("TotalCoins"), newMenuScript.TotalCoins);
