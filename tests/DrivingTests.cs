@@ -13,13 +13,6 @@ public class DrivingTests : GameTest
 		LevelController.isPause = false;
 	}
 
-	// PlayerPrefs as the level-1 tutorial leaves them.
-	static void TutorialDone()
-	{
-		PlayerPrefs.SetInt("tutorialIndex", 1);
-		PlayerPrefs.SetInt("Tcount", 6);
-	}
-
 	// Enters level 1 from its card on the level screen, and waits out the Loading screen.
 	void EnterLevel1()
 	{

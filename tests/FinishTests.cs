@@ -8,7 +8,7 @@ public class FinishTests : GameTest
 	void StartPastTutorial()
 	{
 		Start();
-		PlayerPrefs.SetInt("tutorialIndex", 1);
+		TutorialDone();
 	}
 
 	// Drives level N for the given seconds after the start press and runs into Destination.

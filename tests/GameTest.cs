@@ -39,6 +39,20 @@ public abstract class GameTest : IDisposable
 		Start();
 	}
 
+	// PlayerPrefs as the level-1 tutorial leaves them, so a level shows its start button.
+	protected static void TutorialDone()
+	{
+		PlayerPrefs.SetInt("tutorialIndex", 1);
+		PlayerPrefs.SetInt("Tcount", 6);
+	}
+
+	// Level 2 up to its start press, as after the tutorial.
+	protected void StartLevel2()
+	{
+		TutorialDone();
+		Type("load Level2", "wait 3", "tap start");
+	}
+
 	protected void Type(params string[] commands)
 	{
 		foreach (string command in commands)

@@ -4,13 +4,6 @@ using Xunit;
 // The gauges and the ghost on the level's truck (GAPS §8 jobs 13 and 14).
 public class GaugeTests : GameTest
 {
-	// Level 2 up to its start press, as after the level-1 tutorial.
-	void StartLevel2()
-	{
-		PlayerPrefs.SetInt("tutorialIndex", 1);
-		Type("load Level2", "wait 3", "tap start");
-	}
-
 	// Within about 0.06 degrees.
 	static void AssertTurned(Quaternion expected, Transform needle)
 	{
@@ -21,7 +14,7 @@ public class GaugeTests : GameTest
 	[Fact]
 	public void NeedlesAndOdometerSettleOnTheTruck()
 	{
-		PlayerPrefs.SetInt("tutorialIndex", 1);
+		TutorialDone();
 		Type("load Level2");
 		JControlledCar car = JControlledCar.mee;
 		foreach (WheelData wd in car.wheels)

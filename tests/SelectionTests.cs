@@ -157,36 +157,23 @@ public class SelectionTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt("gSelectionIndex"));
 	}
 
-	// Job 18.
-	[Fact]
-	public void World2OpensAtSixUnlockedLevelsAndHomeGoesToTheMenu()
+	// Job 18: world 2 opens at 6 unlocked levels, world 3 at 11.
+	[Theory]
+	[InlineData(2, 6)]
+	[InlineData(3, 11)]
+	public void WorldsOpenAtTheirUnlockedLevelsAndHomeGoesToTheMenu(int world, int levels)
 	{
 		Start();
-		PlayerPrefs.SetInt("LevelsUnlocked", 5);
-		Type("load WorldSelection", "wait 3", "tap world2");
+		PlayerPrefs.SetInt("LevelsUnlocked", levels - 1);
+		Type("load WorldSelection", "wait 3", "tap world" + world);
 		Assert.Equal("WorldSelection", Scene);
-		Assert.True(Shown("lock2"));
-		PlayerPrefs.SetInt("LevelsUnlocked", 6);
+		Assert.True(Shown("lock" + world));
+		PlayerPrefs.SetInt("LevelsUnlocked", levels);
 		Type("load WorldSelection", "wait 3");
-		Assert.False(Shown("lock2"));
-		Type("tap world2");
+		Assert.False(Shown("lock" + world));
+		Type("tap world" + world);
 		Assert.Equal("newSelectLevel", Scene);
 		Type("load WorldSelection", "wait 3", "tap home");
 		Assert.Equal("NewMenu", Scene);
-	}
-
-	[Fact]
-	public void World3OpensAtElevenUnlockedLevels()
-	{
-		Start();
-		PlayerPrefs.SetInt("LevelsUnlocked", 10);
-		Type("load WorldSelection", "wait 3", "tap world3");
-		Assert.Equal("WorldSelection", Scene);
-		Assert.True(Shown("lock3"));
-		PlayerPrefs.SetInt("LevelsUnlocked", 11);
-		Type("load WorldSelection", "wait 3");
-		Assert.False(Shown("lock3"));
-		Type("tap world3");
-		Assert.Equal("newSelectLevel", Scene);
 	}
 }

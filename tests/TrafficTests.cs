@@ -4,13 +4,6 @@ using Xunit;
 // Traffic, pickups and crashes on a level (GAPS §8 jobs 9 and 10).
 public class TrafficTests : GameTest
 {
-	// Level 2 up to its start press, as after the level-1 tutorial.
-	void StartLevel2()
-	{
-		PlayerPrefs.SetInt("tutorialIndex", 1);
-		Type("load Level2", "wait 3", "tap start");
-	}
-
 	static float Z(string name)
 	{
 		return GameObject.Find(name).transform.position.z;
