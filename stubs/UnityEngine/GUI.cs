@@ -8,7 +8,8 @@ namespace UnityEngine
 {
 	public static class GUI
 	{
-		static List<Vector2> groups = new List<Vector2>();
+		// The open groups, each in GUI pixels after its parents' offsets.
+		static List<Rect> groups = new List<Rect>();
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static int depth;
 
@@ -21,16 +22,28 @@ namespace UnityEngine
 
 		static Vector2 Offset()
 		{
-			Vector2 o = Vector2.zero;
-			foreach (Vector2 g in groups)
-				o = o + g;
-			return o;
+			return groups.Count == 0 ? Vector2.zero : new Vector2(groups[groups.Count - 1].x, groups[groups.Count - 1].y);
+		}
+
+		// A rect in the current group, as much of it as the groups show.
+		static Rect Clipped(Rect r)
+		{
+			Vector2 o = Offset();
+			float x = r.x + o.x, y = r.y + o.y, xMax = x + r.width, yMax = y + r.height;
+			foreach (Rect g in groups)
+			{
+				x = Mathf.Max(x, g.x);
+				y = Mathf.Max(y, g.y);
+				xMax = Mathf.Min(xMax, g.xMax);
+				yMax = Mathf.Min(yMax, g.yMax);
+			}
+			return new Rect(x, y, Mathf.Max(0, xMax - x), Mathf.Max(0, yMax - y));
 		}
 
 		static Rect ToScreen(Rect r)
 		{
-			Vector2 o = Offset();
-			Vector3 a = matrix.MultiplyPoint3x4(new Vector2(r.xMin, r.yMin) + o), b = matrix.MultiplyPoint3x4(new Vector2(r.xMax, r.yMax) + o);
+			r = Clipped(r);
+			Vector3 a = matrix.MultiplyPoint3x4(new Vector2(r.xMin, r.yMin)), b = matrix.MultiplyPoint3x4(new Vector2(r.xMax, r.yMax));
 			return new Rect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Abs(b.x - a.x), Mathf.Abs(b.y - a.y));
 		}
 
@@ -39,7 +52,7 @@ namespace UnityEngine
 			if (!Input.GetMouseButtonUp(0))
 				return false;
 			Vector3 p = matrix.inverse.MultiplyPoint3x4(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
-			return r.Contains((Vector2)p - Offset());
+			return Clipped(r).Contains(p);
 		}
 
 		static void Draw(string kind, Rect r, object content)
@@ -68,7 +81,12 @@ namespace UnityEngine
 			return Pressed(position) ? !value : value;
 		}
 
-		public static void BeginGroup(Rect position) { groups.Add(new Vector2(position.x, position.y)); }
+		public static void BeginGroup(Rect position)
+		{
+			Vector2 o = Offset();
+			groups.Add(new Rect(position.x + o.x, position.y + o.y, position.width, position.height));
+		}
+
 		public static void EndGroup() { groups.RemoveAt(groups.Count - 1); }
 
 		internal static Vector2 Unclip(Vector2 p) { return p + Offset(); }
