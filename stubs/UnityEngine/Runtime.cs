@@ -108,7 +108,7 @@ namespace UnityEngine
 						foreach (string line in File.ReadAllLines(file))
 						{
 							string[] p = line.Split('\t');
-							values[p[0]] = p[1] == "i" ? int.Parse(p[2]) : p[1] == "f" ? float.Parse(p[2], CultureInfo.InvariantCulture) : (object)p[2];
+							values[p[0]] = p[1] == "i" ? int.Parse(p[2]) : (object)p[2];
 						}
 				}
 				return values;
@@ -122,7 +122,7 @@ namespace UnityEngine
 			Values[key] = value;
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, object> kv in values)
-				lines.Add(kv.Key + "\t" + (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" + Convert.ToString(kv.Value, CultureInfo.InvariantCulture));
+				lines.Add(kv.Key + "\t" + (kv.Value is int ? "i" : "s") + "\t" + Convert.ToString(kv.Value, CultureInfo.InvariantCulture));
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
 			File.WriteAllLines(file, lines);
 		}
@@ -135,10 +135,8 @@ namespace UnityEngine
 
 		public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
 		public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
-		public static float GetFloat(string key, float defaultValue = 0) { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
 		public static void DeleteAll()
@@ -151,7 +149,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Log(Convert.ToString(message, CultureInfo.InvariantCulture)); }
-		public static void LogError(object message) { Engine.Log("Error: " + message); }
 	}
 
 	public static class Resources
@@ -186,8 +183,6 @@ namespace UnityEngine
 				error = e.GetBaseException().Message;
 			}
 		}
-
-		public byte[] bytes { get { return data; } }
 
 		// The size comes from a PNG header; other data gives Unity's 8x8 "missing" texture.
 		public Texture2D texture
