@@ -12,7 +12,6 @@ public class JCar : MonoBehaviour
 	// One ratio a gear; gear 0 is reverse, so its ratio is negative.
 	public float[] gearRatios = { -3.2f, 3.2f, 2.1f, 1.5f, 1.1f, 0.85f };
 	public float maxTorque = 400.0f;
-	public float maxBrakeTorque = 800.0f;
 	public float maxSteerAngle = 30.0f;
 	public float idleRPM = 800.0f;
 	// While null or shown, JControlledCar steers by tilt when the wheel is off.
@@ -64,8 +63,8 @@ public class JCar : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The front wheels turn with steer. A positive accel gives the driven wheels motor torque
-	/// through the current gear's ratio, a negative one brake torque. Called once a physics step.
+	/// The front wheels turn with steer, and the driven wheels get accel, with its sign, as motor
+	/// torque through the current gear's ratio. Called once a physics step.
 	/// </summary>
 	public void HandleMotor(float steer, float accel)
 	{
@@ -76,10 +75,7 @@ public class JCar : MonoBehaviour
 			if ((wd.type & JWheelType.Front) != 0)
 				wd.col.steerAngle = steer * maxSteerAngle;
 			if ((wd.type & wheelDrive) != 0)
-			{
-				wd.col.motorTorque = accel > 0 ? accel * maxTorque * gearRatios[currentGear] : 0.0f;
-				wd.col.brakeTorque = accel < 0 ? -accel * maxBrakeTorque : 0.0f;
-			}
+				wd.col.motorTorque = accel * maxTorque * gearRatios[currentGear];
 		}
 		totalDistance += rigidbody.velocity.magnitude * Time.fixedDeltaTime;
 	}

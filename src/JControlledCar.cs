@@ -746,8 +746,8 @@ public class JControlledCar: JCar
 				if(IsTutorialComplete() || tCount == 1){
 
 
-					if (camview == 2) {
-						// Switching away from view 2 during the tutorial advances it to step 2 and
+					if (camview == 2 && tCount == 1 && !IsTutorialComplete()) {
+						// Switching away from view 2 at tutorial step 1 advances it to step 2 and
 						// saves Tcount 1.
 						tCount = 2;
 						SetToAnimation (tCount);

@@ -66,9 +66,16 @@ public class DrivingTests : GameTest
 		int gear = car.CurrentGear;
 		Type("key page up");
 		Assert.Equal(gear + 1, car.CurrentGear);
-		Type("key page down", "tap 60 770");
+		// In a manual forward gear the accelerator drives as it does in automatic.
+		Type("drag gearset 0 50", "hold accelerator", "wait 0.1");
+		Assert.True(front.motorTorque * forward > 0);
+		Type("release", "key page down", "tap 60 770");
 		Assert.Equal(gear, car.CurrentGear);
 		Assert.Equal(4, JControlledCar.camview);
+		// Leaving view 2 after the tutorial leaves the wheel working.
+		Type("tap 60 770", "tap 60 770", "drag 220 200 60 0");
+		Assert.Equal(3, JControlledCar.camview);
+		Assert.True(Mathf.Abs(steerworking.wheelAngle) > 10);
 
 		Type("wait 2");
 		int seconds = newsmoothfollow.roundedRestSeconds;
