@@ -349,13 +349,12 @@ public class Store : MonoBehaviour {
 			}
 		} 
 		 
-		// Lock 2 needs cars 2 through 5. Lock 3 also needs at least 12 unlocked levels, so lock 3
-		// can only be hidden when lock 2 is hidden too.
-		if (PlayerPrefs.GetInt ("Car5") == 1 && PlayerPrefs.GetInt ("Car4") == 1 && PlayerPrefs.GetInt ("Car3") == 1 && PlayerPrefs.GetInt ("Car2") == 1) {
+		// Lock 2 needs at least 12 unlocked levels, lock 3 cars 2 through 5.
+		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 12) {
 			Debug.Log ("OFF lock 2");
 			lockTex2.gameObject.SetActive (false);
 			
-		} 		if (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) >= 12 && PlayerPrefs.GetInt ("Car5") == 1 && PlayerPrefs.GetInt ("Car4") == 1 && PlayerPrefs.GetInt ("Car3") == 1 && PlayerPrefs.GetInt ("Car2") == 1) {
+		} 		if (PlayerPrefs.GetInt ("Car5") == 1 && PlayerPrefs.GetInt ("Car4") == 1 && PlayerPrefs.GetInt ("Car3") == 1 && PlayerPrefs.GetInt ("Car2") == 1) {
 			Debug.Log ("OFF lock 3");
 			lockTex3.gameObject.SetActive (false);
 			

@@ -94,16 +94,22 @@ public class StoreTests : GameTest
 	{
 		Start();
 		Type("wait 1");
-		for (int sku = 0; sku < 3; sku++)
+		// Trucks, then levels, then no ads: each lock hides once its own item is paid for.
+		bool[] paid = new bool[3];
+		foreach (int sku in new[] { 2, 1, 0 })
+		{
 			Pay(sku);
+			paid[sku] = true;
+			OpenStoreFromMenu();
+			for (int i = 0; i < 3; i++)
+				Assert.Equal(!paid[i], Shows("lock" + (i + 1)));
+			Type("tap home", "wait 1");
+		}
 		Assert.True(Logged("Purchased successfully"));
 		Assert.Equal("true", PlayerPrefs.GetString("NoAds"));
 		Assert.Equal(12, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
 		for (int car = 2; car <= 5; car++)
 			Assert.Equal(1, PlayerPrefs.GetInt("Car" + car));
-
-		OpenStoreFromMenu();
-		Assert.False(Shows("lock1") || Shows("lock2") || Shows("lock3"));
 	}
 
 	[Fact]
