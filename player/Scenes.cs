@@ -104,7 +104,15 @@ public static class Scenes
 	static void Setting()
 	{
 		new GameObject("Setting").AddComponent<settings>();
-		SoundOnOff mute = Engine.Placeholder("mute").AddComponent<SoundOnOff>();
+		// settings.cs slides these buttons in y only; their x is the scene's, the x of its
+		// _resetButtonPos, _mutePos, _homeBtnPos and _mGamesPos.
+		string[] buttons = { "reset", "mute", "home", "Mgames" };
+		for (int i = 0; i < buttons.Length; i++)
+		{
+			Transform button = Engine.Placeholder(buttons[i]).transform;
+			button.position = new Vector3(0.28f + i * 0.12f, button.position.y, 0);
+		}
+		SoundOnOff mute = GameObject.Find("mute").AddComponent<SoundOnOff>();
 		mute.onTexture = Blank("SoundOn");
 		mute.OffTexture = Blank("SoundOff");
 	}

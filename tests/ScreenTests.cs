@@ -24,6 +24,12 @@ public class ScreenTests : GameTest
 		Assert.Equal(0.68f, Texture("settingsTitle").transform.position.y, 3);
 		Assert.Equal(0.13f, Texture("home").transform.position.y, 3);
 		Assert.Equal(0.47f, Texture("twitter").transform.position.y, 3);
+		// The bottom row's buttons each have a rect of their own, so reset leaves the sound alone.
+		string[] row = { "reset", "mute", "home", "Mgames" };
+		for (int i = 1; i < row.Length; i++)
+			Assert.True(Texture(row[i - 1]).GetScreenRect().xMax < Texture(row[i]).GetScreenRect().x);
+		Type("tap reset");
+		Assert.Equal("On", PlayerPrefs.GetString("Sound"));
 		Type("tap home");
 		Assert.Equal("NewMenu", Scene);
 	}
