@@ -483,8 +483,10 @@ public class JControlledCar: JCar
             iTween.FadeTo(JControlledCar.mee.BlackBG.gameObject, iTween.Hash("alpha", 0.6f, "time", 0.2, "delay", 0.1, "easetype", "easeOutQuint", "onComplete", "SetToFade", "onCompleteTarget", gameObject));
             cameraAnimation.gameObject.SetActive(true);
             col.gameObject.GetComponent<wpobstacle>().speed = 0;
-            // The 7-second delay lets the crash camera animation play before the fail screen.
-            Invoke("LevelFail", 7);
+            // The 7-second delay lets the crash camera animation play before the fail screen. A
+            // crash while it runs brings no second fail screen.
+            if (!IsInvoking("LevelFail"))
+                Invoke("LevelFail", 7);
             
         }
 
@@ -495,7 +497,8 @@ public class JControlledCar: JCar
             PauseController.SharedInstance.NewPlayareabtns.SetActive(false);
             iTween.FadeTo(JControlledCar.mee.BlackBG.gameObject, iTween.Hash("alpha", 0.6f, "time", 0.2, "delay", 0.1, "easetype", "easeOutQuint", "onComplete", "SetToFade", "onCompleteTarget", gameObject));
             cameraAnimation.gameObject.SetActive(true);
-            Invoke("LevelFail", 7);
+            if (!IsInvoking("LevelFail"))
+                Invoke("LevelFail", 7);
 
             Debug.Log("LEVEL FAil");
 

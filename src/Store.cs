@@ -302,6 +302,7 @@ public class Store : MonoBehaviour {
 		{
 			SetToActiveButton(mgames.gameObject, string.Empty, 1);
 			GameConfigs2015.moreGames();
+			mgamesclicked = true;
 		}
 		
 		if(home.GetScreenRect().Contains(position))

@@ -390,6 +390,10 @@ public class newLevelComplete : MonoBehaviour {
 				SetToActiveButton(nextLevelBtn.gameObject,"NewMenu",0);
 			}
 		}
+		if(replayBtn.GetScreenRect().Contains(position))
+		{
+			SetToActiveButton(replayBtn.gameObject,"",4);
+		}
 	}
 
 	public  GUIText yourTime ;

@@ -150,7 +150,7 @@ public class selectedBikeData : MonoBehaviour
         if (newLevelComplete.cameFromLevelCompeter)
         {
             Application.LoadLevel("LEVEL" + newLevelComplete.nextlevel);
-            cameFromLevelCompeter = false;
+            newLevelComplete.cameFromLevelCompeter = false;
         }
         else
         {

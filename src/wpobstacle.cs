@@ -74,6 +74,7 @@ public class wpobstacle : MonoBehaviour
 				}
 			}
 		}
+		_transform.position = Vector3.MoveTowards(_transform.position, waypoints[targetwaypoint].position, Time.deltaTime * speed);
 	 }
 		
 		float tempDis = Vector3.Distance(JControlledCar.mee.transform.position, _transform.position);
@@ -97,8 +98,6 @@ public class wpobstacle : MonoBehaviour
 				transform.GetComponent<AudioSource>().enabled = false;
 			}
 		}
-		
-		_transform.position = Vector3.MoveTowards(_transform.position, waypoints[targetwaypoint].position, Time.deltaTime * speed);
 		
 		if (targetwaypoint == 1)
 		{

@@ -57,6 +57,10 @@ public class FinishTests : GameTest
 	{
 		StartPastTutorial();
 		Finish(3, 70);
+		Type("wait 3", "tap replayBtn", "wait 1");
+		Assert.Equal("Loading", Scene);
+		Type("wait 8");
+		Assert.Equal("Level3", Scene);
 		Finish(3, 100);
 		Type("wait 3");
 		newLevelComplete screen = Find<newLevelComplete>();

@@ -246,6 +246,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Timer(this, methodName, Time.time + time, -1)); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.invokes.Add(new Engine.Timer(this, methodName, Time.time + time, repeatRate)); }
+		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(t => t.owner == this && t.method == methodName); }
 
 		// Runs to the first yield now, as Unity does; Engine resumes it each frame.
 		public Coroutine StartCoroutine(IEnumerator routine)
