@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The gauges and the ghost on the level's truck (GAPS §8 jobs 13 and 14).
+// The gauges and the ghost on the level's truck.
 public class GaugeTests : GameTest
 {
 	// Within about 0.06 degrees.

@@ -23,7 +23,6 @@ public class SelectionTests : GameTest
 
 	static string AllLevelsSku { get { return Find<OBMENOInApps>().allSkus[1]; } }
 
-	// Job 3.
 	[Fact]
 	public void ArrowsBringATruckForwardAndAnUnlockedOneOpensTheLevels()
 	{
@@ -57,7 +56,7 @@ public class SelectionTests : GameTest
 		Assert.Equal("Loading", Scene);
 	}
 
-	// Job 4: coins, paging by the buttons, an unlocked and a locked card.
+	// Coins, paging by the buttons, an unlocked and a locked card.
 	[Fact]
 	public void LevelCardsOpenUnlockedLevelsOnly()
 	{
@@ -157,7 +156,7 @@ public class SelectionTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt("gSelectionIndex"));
 	}
 
-	// Job 18: world 2 opens at 6 unlocked levels, world 3 at 11.
+	// World 2 opens at 6 unlocked levels, world 3 at 11.
 	[Theory]
 	[InlineData(2, 6)]
 	[InlineData(3, 11)]

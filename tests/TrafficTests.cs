@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Traffic, pickups and crashes on a level (GAPS §8 jobs 9 and 10).
+// Traffic, pickups and crashes on a level.
 public class TrafficTests : GameTest
 {
 	static float Z(string name)
