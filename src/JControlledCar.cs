@@ -395,7 +395,7 @@ public class JControlledCar: JCar
 		} 
 		else if (isbrake == true && f >= 0f) 
 		{
-				float decVal = (float)f / 4;
+				float decVal = f / 4;
 				f -= decVal;
 				// Braking raises drag from 0.7 to 5, and that is what slows the truck.
 				rigidbody.drag = 5.0f;

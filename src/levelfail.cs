@@ -168,7 +168,7 @@ public class levelfail : MonoBehaviour
         adshowenAt = Time.time;
         // Together with the 0.2 second Invoke in foradd, the failure-page actions are requested
         // about 1.2 seconds after start.
-        Invoke("foradd", (float)1);
+        Invoke("foradd", 1);
     }
 
     void ShakeComplete()

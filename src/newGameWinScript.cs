@@ -357,7 +357,7 @@ public class newGameWinScript : MonoBehaviour {
 				// On touch devices Unity reports the first touch as mouse button 0 by default.
 				// Input.mousePosition uses the same bottom-left origin as GetScreenRect.
 				if (Input.GetMouseButtonDown (0)) {
-						MovementControl ((Vector2)Input.mousePosition);
+						MovementControl (Input.mousePosition);
 				}
 		
 	}

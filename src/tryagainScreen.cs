@@ -24,7 +24,7 @@ public class tryagainScreen : MonoBehaviour
     void Start()
     {
         levelName = Application.loadedLevelName;
-        tryagainText = (GUITexture)GameObject.Find("tryagainText").guiTexture;
+        tryagainText = GameObject.Find("tryagainText").guiTexture;
         // For a 256x128 texture, xval = 2, xdashval = 256*480/1280 = 96, ydashval = 5 and zval =
         // 10. On a 1280 px wide screen that gives 256x128, and the size scales with screen width.
         // The authored height and width must be nonzero.
@@ -34,22 +34,22 @@ public class tryagainScreen : MonoBehaviour
         // 1280.
         tryagainText.pixelInset = new Rect(Screen.width / 6.8f, Screen.height / 2.1f, Screen.width / ydashval, Screen.width / zval);
 
-        tryagainBtn = (GUITexture)GameObject.Find("tryagainBtn").guiTexture;
+        tryagainBtn = GameObject.Find("tryagainBtn").guiTexture;
         buttoncalculations(tryagainBtn.gameObject.guiTexture.pixelInset.width, tryagainBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
 
         tryagainBtn.pixelInset = new Rect(Screen.width / 7f, Screen.height / 3.5f, Screen.width / ydashval, Screen.width / zval);
 
-        tryagainHomeBtn = (GUITexture)GameObject.Find("tryagainHomeBtn").guiTexture;
+        tryagainHomeBtn = GameObject.Find("tryagainHomeBtn").guiTexture;
         buttoncalculations(tryagainHomeBtn.gameObject.guiTexture.pixelInset.width, tryagainHomeBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
 
         tryagainHomeBtn.pixelInset = new Rect(Screen.width / 2.93f, Screen.height / 3.5f, Screen.width / ydashval, Screen.width / zval);
 
-        tryMGamesBtn = (GUITexture)GameObject.Find("tryMGamesBtn").guiTexture;
+        tryMGamesBtn = GameObject.Find("tryMGamesBtn").guiTexture;
         buttoncalculations(tryMGamesBtn.gameObject.guiTexture.pixelInset.width, tryMGamesBtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
 
         tryMGamesBtn.pixelInset = new Rect(Screen.width / 6.4f, Screen.height / 9f, Screen.width / ydashval, Screen.width / zval);
 
-        tryAgainBoard = (GUITexture)GameObject.Find("tryAgainBoard").guiTexture;
+        tryAgainBoard = GameObject.Find("tryAgainBoard").guiTexture;
         buttoncalculations(tryAgainBoard.gameObject.guiTexture.pixelInset.width, tryAgainBoard.gameObject.guiTexture.pixelInset.height, 1280, 480);
 
         tryAgainBoard.pixelInset = new Rect(0, 0, Screen.width / ydashval, Screen.width / zval);
