@@ -91,8 +91,7 @@ public class JControlledCar: JCar
 		levelname = Application.loadedLevelName;
 		// Drops the first five characters of the scene name. The rest must parse as an integer, or
 		// int.Parse throws.
-		string interimstring = levelname.Substring(5);
-		currentlevel = int.Parse(interimstring);
+		currentlevel = int.Parse(levelname.Substring(5));
 		pausesymbol = GameObject.Find ("pause").guiTexture;
 		pausesymbol.pixelInset = ScaleController.scaledRect (0, 0, pausesymbol.gameObject.guiTexture.pixelInset.width , pausesymbol.gameObject.guiTexture.pixelInset.height);
 		cameraAnimation = GameObject.Find ("cameraAnimation");

@@ -625,9 +625,7 @@ public class newLevelComplete : MonoBehaviour {
 		bestTime.text=string.Format("{0:00}:{1:00}",PlayerPrefs.GetInt(gameEnum.bestLevel12Min),PlayerPrefs.GetInt(gameEnum.bestLevel12Sec));
 		}
 
-		int i = Random.Range(4,6);
-		int j = i*100;
-		newMenuScript.TotalCoins+=j;
+		newMenuScript.TotalCoins+=Random.Range(4,6)*100;
 		PlayerPrefs.SetInt("TotalCoins",newMenuScript.TotalCoins);
 		WinCoins.text= newMenuScript.TotalCoins.ToString();
 	}

@@ -37,8 +37,7 @@ void OnGUI() {
 			angle = (Mathf.Atan2(distance.y, distance.x) - initialMouseAngle) * Mathf.Rad2Deg;
 			print("value of angle"+angle);
 		} else if (Input.GetMouseButtonUp(0)) {
-			float tempangle=0.1f;
-			angle=tempangle;
+			angle=0.1f;
 			rotating = false;
 		}
 		Matrix4x4 oldMatrix = GUI.matrix;
