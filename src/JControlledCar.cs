@@ -553,35 +553,35 @@ public class JControlledCar: JCar
         Time.timeScale = 0;
     }
 
-    private void OnTriggerEnter(Collider cold)
+    private void OnTriggerEnter(Collider col)
         {
 
-            if (cold.gameObject.name == "Cube1")
+            if (col.gameObject.name == "Cube1")
             {
                 cube1Hit = true;
                 print("tempCount" + tempCount);
             }
-            if (cold.gameObject.name == "Cube2")
+            if (col.gameObject.name == "Cube2")
             {
                 cube2Hit = true;
                 print("tempCount" + tempCount);
             }
-            if (cold.gameObject.name == "Cube3")
+            if (col.gameObject.name == "Cube3")
             {
                 cube3Hit = true;
                 print("tempCount" + tempCount);
             }
-            if (cold.gameObject.name == "trigger7")
+            if (col.gameObject.name == "trigger7")
             {
                 showArr.gameObject.SetActive(true);
 
             }
-            if (cold.gameObject.name == "trigger8")
+            if (col.gameObject.name == "trigger8")
             {
                 showArr2.gameObject.SetActive(true);
 
             }
-            if (cold.gameObject.name == "trigger9")
+            if (col.gameObject.name == "trigger9")
             {
                 showArr3.gameObject.SetActive(true);
 
