@@ -110,10 +110,10 @@ public class LevelController : MonoBehaviour
 		TOTAL_COINS.text = newMenuScript.TotalCoins.ToString();
 		gSelectionIndex = PlayerPrefs.GetInt("gSelectionIndex");
 		gSelectionIndex++;
-		RequestToBuyAllGoat(gSelectionIndex);
+		RequestToBuyAllLevels(gSelectionIndex);
 		}
 
-	void RequestToBuyAllGoat(int _gSelectionIndex)
+	void RequestToBuyAllLevels(int _gSelectionIndex)
 	{
 		PlayerPrefs.SetInt("gSelectionIndex", _gSelectionIndex);
 		if(_gSelectionIndex%3==0)
