@@ -35,8 +35,8 @@ public class Store : MonoBehaviour {
 	GUITexture lockTex2;
 	GUITexture lockTex3;
 	Vector3 _noadspos= new Vector3(0.24f,0.36f, 1.0f);
-	Vector3 _truckspos= new Vector3(0.415f, 0.36f, 1.0f);
-	Vector3 _levelspos= new Vector3(0.59f, 0.36f, 1.0f);
+	Vector3 _levelspos= new Vector3(0.415f, 0.36f, 1.0f);
+	Vector3 _truckspos= new Vector3(0.59f, 0.36f, 1.0f);
 	Vector3 _lock1pos= new Vector3(0.28f,0.29f, 1.0f);
 	Vector3 _lock2pos= new Vector3(0.455f, 0.29f, 1.0f);
 	Vector3 _lock3pos= new Vector3(0.63f,0.29f, 1.0f);
@@ -152,9 +152,9 @@ public class Store : MonoBehaviour {
 		// Each lock uses the same time and delay as its button, so the pair arrives together.
 		iTween.MoveTo (noads.gameObject, iTween.Hash("x", _noadspos.x,"y", _noadspos.y, "time", 0.7,"delay",0.7, "easetype", "easeOutQuint"));
 		iTween.MoveTo (lockTex1.gameObject, iTween.Hash("x", _lock1pos.x,"y", _lock1pos.y, "time", 0.7, "delay", 0.7, "volume", 2d, "easetype", "easeOutQuint"));
-		iTween.MoveTo (Levels.gameObject, iTween.Hash("x", _truckspos.x, "y",_truckspos.y, "time", 0.7,"delay",0.7, "easetype", "easeOutQuint"));
+		iTween.MoveTo (Levels.gameObject, iTween.Hash("x", _levelspos.x, "y",_levelspos.y, "time", 0.7,"delay",0.7, "easetype", "easeOutQuint"));
 		iTween.MoveTo (lockTex2.gameObject, iTween.Hash("x", _lock2pos.x,"y", _lock2pos.y, "time", 0.7, "delay", 0.7, "volume", 2d, "easetype", "easeOutQuint"));
-		iTween.MoveTo (UNLOCK_CARS.gameObject, iTween.Hash("x", _levelspos.x, "y",_levelspos.y, "time", 0.7,"delay",0.7, "easetype", "easeOutQuint"));
+		iTween.MoveTo (UNLOCK_CARS.gameObject, iTween.Hash("x", _truckspos.x, "y",_truckspos.y, "time", 0.7,"delay",0.7, "easetype", "easeOutQuint"));
 		iTween.MoveTo (lockTex3.gameObject, iTween.Hash("x", _lock3pos.x,"y", _lock3pos.y, "time", 0.7, "delay", 0.7, "volume", 2d, "easetype", "easeOutQuint"));
 
 		
